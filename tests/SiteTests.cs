@@ -52,4 +52,48 @@ public class SiteTests
 		foreach (string page in new[] { "addbook.aspx", "querybook.aspx", "addborrowbookinfo.aspx" })
 			Assert.Contains($"href=\"{page}\" target=\"main\"", left);
 	}
+
+	// Adds a book through addbook.aspx and returns the page's answer.
+	static Task<string> AddBook(string number, string name, string publish)
+	{
+		return PostText("addbook.aspx", "TextBoxbooknumber", number, "TextBoxbookname", name, "DropDownListbookstatus", "未借",
+			"TextBoxauthor", "作者", "TextBoxpublish", publish, "Buttonadd", "添加");
+	}
+
+	static string NewNumber() => "T" + DateTime.Now.Ticks;
+
+	[Fact]
+	public async Task AddBookRefusesARepeatedNumber()
+	{
+		string number = NewNumber();
+		Assert.Contains("添加成功！", await AddBook(number, "书名", "出版社"));
+		string again = await AddBook(number, "书名", "出版社");
+		Assert.Contains("不能输入重复的图书编号", again);
+		Assert.DoesNotContain("添加成功！", again);
+	}
+
+	[Fact]
+	public async Task QueryListsOnlyBooksWithAllParts()
+	{
+		string tag = NewNumber();
+		await AddBook(tag + "A", "甲" + tag, "东方出版社");
+		await AddBook(tag + "B", "乙" + tag, "西方出版社");
+		await AddBook(tag + "C", "丙", "东方出版社");
+		string html = await PostText("querybook.aspx", "TextBoxbooknumber", "", "TextBoxbookname", tag, "TextBoxpublish", "东方", "Buttonconfirm", "查询");
+		Assert.Contains($"<td>{tag}A</td><td>甲{tag}</td><td>未借</td><td>作者</td><td>东方出版社</td>", html);
+		Assert.DoesNotContain(tag + "B", html);
+		Assert.DoesNotContain(tag + "C", html);
+	}
+
+	[Fact]
+	public async Task BorrowingMarksTheBookLent()
+	{
+		string number = NewNumber();
+		await AddBook(number, "借阅书", "出版社");
+		string html = await PostText("addborrowbookinfo.aspx", "TextBoxbooknumber", number, "TextBoxbookname", "借阅书",
+			"TextBoxborrower", "张三", "Buttonconfirm", "确定");
+		Assert.Contains("id=\"Labelresult\"", html);
+		html = await PostText("querybook.aspx", "TextBoxbooknumber", number, "TextBoxbookname", "", "TextBoxpublish", "", "Buttonconfirm", "查询");
+		Assert.Contains("<td>已借</td>", html);
+	}
 }
