@@ -62,7 +62,10 @@ namespace library
 			if(myusername.Equals("")||mypwd.Equals(""))
 			 Labelerrorinfo.Visible=true;
 			 else if(result1&&result2!=false)			
+			{
+				FormsAuthentication.SetAuthCookie(myusername,false);
 				Response.Redirect("index.htm");
+			}
 		   else
 			Labelerrorinfo.Visible=true;
 		}

@@ -25,10 +25,18 @@ public class SiteTests
 		return await response.Content.ReadAsStringAsync();
 	}
 
-	[Fact]
-	public async Task RightLoginRedirectsToFramePage()
+	static Task<HttpResponseMessage> LogIn()
 	{
-		var response = await Post("login.aspx", "TextBoxusername", "admin", "TextBoxpwd", "PASSWORD_PLACEHOLDER", "ImageButton1.x", "5", "ImageButton1.y", "5");
+		return Post("login.aspx", "TextBoxusername", "admin", "TextBoxpwd", "PASSWORD_PLACEHOLDER", "ImageButton1.x", "5", "ImageButton1.y", "5");
+	}
+
+	[Fact]
+	public async Task PagesAskForLoginAndRightLoginRedirectsToFramePage()
+	{
+		var anonymous = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = client.BaseAddress };
+		foreach (string page in new[] { "addbook.aspx", "addborrowbookinfo.aspx" })
+			Assert.Contains("login.aspx", (await anonymous.GetAsync(page)).Headers.Location?.ToString());
+		var response = await LogIn();
 		Assert.Equal(HttpStatusCode.Found, response.StatusCode);
 		Assert.EndsWith("index.htm", response.Headers.Location!.ToString());
 	}
@@ -45,6 +53,7 @@ public class SiteTests
 	[Fact]
 	public async Task FramePageLinksTheThreePagesInMain()
 	{
+		await LogIn();
 		string index = await client.GetStringAsync("index.htm");
 		Assert.Contains("src=\"left.aspx\"", index);
 		Assert.Contains("name=\"main\"", index);
@@ -54,9 +63,10 @@ public class SiteTests
 	}
 
 	// Adds a book through addbook.aspx and returns the page's answer.
-	static Task<string> AddBook(string number, string name, string publish)
+	static async Task<string> AddBook(string number, string name, string publish)
 	{
-		return PostText("addbook.aspx", "TextBoxbooknumber", number, "TextBoxbookname", name, "DropDownListbookstatus", "未借",
+		await LogIn();
+		return await PostText("addbook.aspx", "TextBoxbooknumber", number, "TextBoxbookname", name, "DropDownListbookstatus", "未借",
 			"TextBoxauthor", "作者", "TextBoxpublish", publish, "Buttonadd", "添加");
 	}
 
@@ -92,7 +102,9 @@ public class SiteTests
 		await AddBook(number, "借阅书", "出版社");
 		string html = await PostText("addborrowbookinfo.aspx", "TextBoxbooknumber", number, "TextBoxbookname", "借阅书",
 			"TextBoxborrower", "张三", "Buttonconfirm", "确定");
-		Assert.Contains("id=\"Labelresult\"", html);
+		Assert.Contains("借书登记成功！", html);
+		Assert.DoesNotContain("借书登记成功！", await PostText("addborrowbookinfo.aspx", "TextBoxbooknumber", number, "TextBoxbookname", "借阅书",
+			"TextBoxborrower", "李四", "Buttonconfirm", "确定"));
 		html = await PostText("querybook.aspx", "TextBoxbooknumber", number, "TextBoxbookname", "", "TextBoxpublish", "", "Buttonconfirm", "查询");
 		Assert.Contains("<td>已借</td>", html);
 	}
