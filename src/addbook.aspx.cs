@@ -79,43 +79,49 @@ namespace library
 		{
 			myconn.ConnectionString=ConfigurationSettings.AppSettings["ConnectionString"];
 			myconn.Open();
-			string booknumber=TextBoxbooknumber.Text.ToString().Trim();
-			string bookname=TextBoxbookname.Text.ToString().Trim();
-			string status=DropDownListbookstatus.SelectedItem.Text.ToString().Trim();
-			string author=TextBoxauthor.Text.ToString().Trim();
-			string publish=TextBoxpublish.Text.ToString().Trim();
-			string strPrice="insert into bookinfo(b_number,b_name,b_status,b_author,b_publish) values(?booknumber,?bookname,?status,?author,?publish)";
-			TextBoxresult.Text=strPrice.ToString();
-			MySqlCommand cmdPrice=new MySqlCommand(strPrice,myconn);
-			cmdPrice.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
-			cmdPrice.Parameters.Add(new MySqlParameter("?bookname",bookname));
-			cmdPrice.Parameters.Add(new MySqlParameter("?status",status));
-			cmdPrice.Parameters.Add(new MySqlParameter("?author",author));
-			cmdPrice.Parameters.Add(new MySqlParameter("?publish",publish));
-			string strCount="select  count(*)  from  bookinfo where b_number=?booknumber";
-			MySqlCommand cmdCount=new MySqlCommand(strCount,myconn);
-			cmdCount.Parameters.Add(new MySqlParameter("?booknumber",TextBoxbooknumber.Text.ToString().Trim()));
-			string strvalue=cmdCount.ExecuteScalar().ToString();
-			TextBoxresult.Text=strvalue.ToString();
-			myconn.Close();
-			myconn.Open();
+			try
+			{
+				string booknumber=TextBoxbooknumber.Text.ToString().Trim();
+				string bookname=TextBoxbookname.Text.ToString().Trim();
+				string status=DropDownListbookstatus.SelectedItem.Text.ToString().Trim();
+				string author=TextBoxauthor.Text.ToString().Trim();
+				string publish=TextBoxpublish.Text.ToString().Trim();
+				string strPrice="insert into bookinfo(b_number,b_name,b_status,b_author,b_publish) values(?booknumber,?bookname,?status,?author,?publish)";
+				TextBoxresult.Text=strPrice.ToString();
+				MySqlCommand cmdPrice=new MySqlCommand(strPrice,myconn);
+				cmdPrice.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
+				cmdPrice.Parameters.Add(new MySqlParameter("?bookname",bookname));
+				cmdPrice.Parameters.Add(new MySqlParameter("?status",status));
+				cmdPrice.Parameters.Add(new MySqlParameter("?author",author));
+				cmdPrice.Parameters.Add(new MySqlParameter("?publish",publish));
+				string strCount="select  count(*)  from  bookinfo where b_number=?booknumber";
+				MySqlCommand cmdCount=new MySqlCommand(strCount,myconn);
+				cmdCount.Parameters.Add(new MySqlParameter("?booknumber",TextBoxbooknumber.Text.ToString().Trim()));
+				string strvalue=cmdCount.ExecuteScalar().ToString();
+				TextBoxresult.Text=strvalue.ToString();
+				myconn.Close();
+				myconn.Open();
 
-			if(strvalue.Equals("0"))
-			{
-			int i=cmdPrice.ExecuteNonQuery();
-			TextBoxresult.Visible=true;
-			TextBoxresult.Text="添加成功！";
-			TextBoxbooknumber.Text="";
-			TextBoxauthor.Text="";
-			TextBoxpublish.Text="";
-			TextBoxbookname.Text="";				
-			}
-			else
-			{
+				if(strvalue.Equals("0"))
+				{
+				int i=cmdPrice.ExecuteNonQuery();
 				TextBoxresult.Visible=true;
-				TextBoxresult.Text="不能输入重复的图书编号";
+				TextBoxresult.Text="添加成功！";
+				TextBoxbooknumber.Text="";
+				TextBoxauthor.Text="";
+				TextBoxpublish.Text="";
+				TextBoxbookname.Text="";				
+				}
+				else
+				{
+					TextBoxresult.Visible=true;
+					TextBoxresult.Text="不能输入重复的图书编号";
+				}
 			}
-			cmdPrice.Connection.Close();
+			finally
+			{
+				myconn.Close();
+			}
 		}
 	}
 }

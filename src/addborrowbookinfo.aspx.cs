@@ -71,33 +71,39 @@ namespace library
 		{
 			myconn.ConnectionString=ConfigurationSettings.AppSettings["ConnectionString"];
 			myconn.Open();
-			string booknumber=TextBoxbooknumber.Text.ToString().Trim();
-			string bookname=TextBoxbookname.Text.ToString().Trim();
-			string borrower=TextBoxborrower.Text.ToString().Trim();
-			string begindate=System.DateTime.Now.ToShortDateString();
-			string status="未还";
-			string strinsert="insert into borrowbookinfo(b_number,b_name,b_borrower,b_status,b_begindate) select ?booknumber,?bookname,?borrower,?status,?begindate from bookinfo where b_number=?booknumber and b_status=?free";
-			MySqlCommand cmdinsert=new MySqlCommand(strinsert,myconn);
-			cmdinsert.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
-			cmdinsert.Parameters.Add(new MySqlParameter("?bookname",bookname));
-			cmdinsert.Parameters.Add(new MySqlParameter("?borrower",borrower));
-			cmdinsert.Parameters.Add(new MySqlParameter("?status",status));
-			cmdinsert.Parameters.Add(new MySqlParameter("?begindate",begindate));
-			cmdinsert.Parameters.Add(new MySqlParameter("?free","未借"));
-			int strvalue=cmdinsert.ExecuteNonQuery();
-			Labelresult.Visible=true;
-			Labelresult.Text=strvalue>0?"借书登记成功！":"该图书不存在或已借出";
-
-			status="已借";
-			string strupdate="update bookinfo set b_status=?status where b_number=?booknumber";
-			MySqlCommand cmdupdate=new MySqlCommand(strupdate,myconn);
-			cmdupdate.Parameters.Add(new MySqlParameter("?status",status));
-			cmdupdate.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
-			if(strvalue >0)
+			try
 			{
-			int a=cmdupdate.ExecuteNonQuery();
+				string booknumber=TextBoxbooknumber.Text.ToString().Trim();
+				string bookname=TextBoxbookname.Text.ToString().Trim();
+				string borrower=TextBoxborrower.Text.ToString().Trim();
+				string begindate=System.DateTime.Now.ToShortDateString();
+				string status="未还";
+				string strinsert="insert into borrowbookinfo(b_number,b_name,b_borrower,b_status,b_begindate) select ?booknumber,?bookname,?borrower,?status,?begindate from bookinfo where b_number=?booknumber and b_status=?free";
+				MySqlCommand cmdinsert=new MySqlCommand(strinsert,myconn);
+				cmdinsert.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
+				cmdinsert.Parameters.Add(new MySqlParameter("?bookname",bookname));
+				cmdinsert.Parameters.Add(new MySqlParameter("?borrower",borrower));
+				cmdinsert.Parameters.Add(new MySqlParameter("?status",status));
+				cmdinsert.Parameters.Add(new MySqlParameter("?begindate",begindate));
+				cmdinsert.Parameters.Add(new MySqlParameter("?free","未借"));
+				int strvalue=cmdinsert.ExecuteNonQuery();
+				Labelresult.Visible=true;
+				Labelresult.Text=strvalue>0?"借书登记成功！":"该图书不存在或已借出";
+
+				status="已借";
+				string strupdate="update bookinfo set b_status=?status where b_number=?booknumber";
+				MySqlCommand cmdupdate=new MySqlCommand(strupdate,myconn);
+				cmdupdate.Parameters.Add(new MySqlParameter("?status",status));
+				cmdupdate.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
+				if(strvalue >0)
+				{
+				int a=cmdupdate.ExecuteNonQuery();
+				}
 			}
-			cmdinsert.Connection.Close();
+			finally
+			{
+				myconn.Close();
+			}
 		}
 	}
 }

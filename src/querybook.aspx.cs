@@ -57,19 +57,25 @@ namespace library
 		{
 			myconn.ConnectionString=ConfigurationSettings.AppSettings["ConnectionString"];
 			myconn.Open();
-			string booknumber="%"+TextBoxbooknumber.Text.ToString()+"%";
-			string bookname="%"+TextBoxbookname.Text.ToString()+"%";
-			string publish="%"+TextBoxpublish.Text.ToString()+"%";
-			string querystr="select * from bookinfo where b_number like ?booknumber and b_name like ?bookname and b_publish like ?publish ";
-			MySqlDataAdapter result=new MySqlDataAdapter(querystr,myconn);
-			result.SelectCommand.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
-			result.SelectCommand.Parameters.Add(new MySqlParameter("?bookname",bookname));
-			result.SelectCommand.Parameters.Add(new MySqlParameter("?publish",publish));
-			DataSet mydataset=new DataSet();
-			result.Fill(mydataset,"bookinfo");
-			DataGridbook.DataSource=mydataset.Tables["bookinfo"].DefaultView;
-			DataGridbook.DataBind();
-			myconn.Close();
+			try
+			{
+				string booknumber="%"+TextBoxbooknumber.Text.ToString()+"%";
+				string bookname="%"+TextBoxbookname.Text.ToString()+"%";
+				string publish="%"+TextBoxpublish.Text.ToString()+"%";
+				string querystr="select * from bookinfo where b_number like ?booknumber and b_name like ?bookname and b_publish like ?publish ";
+				MySqlDataAdapter result=new MySqlDataAdapter(querystr,myconn);
+				result.SelectCommand.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
+				result.SelectCommand.Parameters.Add(new MySqlParameter("?bookname",bookname));
+				result.SelectCommand.Parameters.Add(new MySqlParameter("?publish",publish));
+				DataSet mydataset=new DataSet();
+				result.Fill(mydataset,"bookinfo");
+				DataGridbook.DataSource=mydataset.Tables["bookinfo"].DefaultView;
+				DataGridbook.DataBind();
+			}
+			finally
+			{
+				myconn.Close();
+			}
 		}
 
 		private void Buttonclear_Click(object sender, System.EventArgs e)
