@@ -81,13 +81,13 @@ namespace library
 			myconn.Open();
 			try
 			{
-				string booknumber=TextBoxbooknumber.Text.ToString().Trim();
-				string bookname=TextBoxbookname.Text.ToString().Trim();
-				string status=DropDownListbookstatus.SelectedItem.Text.ToString().Trim();
-				string author=TextBoxauthor.Text.ToString().Trim();
-				string publish=TextBoxpublish.Text.ToString().Trim();
+				string booknumber=TextBoxbooknumber.Text.Trim();
+				string bookname=TextBoxbookname.Text.Trim();
+				string status=DropDownListbookstatus.SelectedItem.Text.Trim();
+				string author=TextBoxauthor.Text.Trim();
+				string publish=TextBoxpublish.Text.Trim();
 				string strPrice="insert into bookinfo(b_number,b_name,b_status,b_author,b_publish) values(?booknumber,?bookname,?status,?author,?publish)";
-				TextBoxresult.Text=strPrice.ToString();
+				TextBoxresult.Text=strPrice;
 				MySqlCommand cmdPrice=new MySqlCommand(strPrice,myconn);
 				cmdPrice.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
 				cmdPrice.Parameters.Add(new MySqlParameter("?bookname",bookname));
@@ -96,15 +96,15 @@ namespace library
 				cmdPrice.Parameters.Add(new MySqlParameter("?publish",publish));
 				string strCount="select  count(*)  from  bookinfo where b_number=?booknumber";
 				MySqlCommand cmdCount=new MySqlCommand(strCount,myconn);
-				cmdCount.Parameters.Add(new MySqlParameter("?booknumber",TextBoxbooknumber.Text.ToString().Trim()));
+				cmdCount.Parameters.Add(new MySqlParameter("?booknumber",TextBoxbooknumber.Text.Trim()));
 				string strvalue=cmdCount.ExecuteScalar().ToString();
-				TextBoxresult.Text=strvalue.ToString();
+				TextBoxresult.Text=strvalue;
 				myconn.Close();
 				myconn.Open();
 
 				if(strvalue.Equals("0"))
 				{
-				int i=cmdPrice.ExecuteNonQuery();
+				cmdPrice.ExecuteNonQuery();
 				TextBoxresult.Visible=true;
 				TextBoxresult.Text="添加成功！";
 				TextBoxbooknumber.Text="";

@@ -73,9 +73,9 @@ namespace library
 			myconn.Open();
 			try
 			{
-				string booknumber=TextBoxbooknumber.Text.ToString().Trim();
-				string bookname=TextBoxbookname.Text.ToString().Trim();
-				string borrower=TextBoxborrower.Text.ToString().Trim();
+				string booknumber=TextBoxbooknumber.Text.Trim();
+				string bookname=TextBoxbookname.Text.Trim();
+				string borrower=TextBoxborrower.Text.Trim();
 				string begindate=System.DateTime.Now.ToShortDateString();
 				string status="未还";
 				string strinsert="insert into borrowbookinfo(b_number,b_name,b_borrower,b_status,b_begindate) select ?booknumber,?bookname,?borrower,?status,?begindate from bookinfo where b_number=?booknumber and b_status=?free";
@@ -97,7 +97,7 @@ namespace library
 				cmdupdate.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
 				if(strvalue >0)
 				{
-				int a=cmdupdate.ExecuteNonQuery();
+				cmdupdate.ExecuteNonQuery();
 				}
 			}
 			finally

@@ -55,13 +55,11 @@ namespace library
 
 		private void ImageButton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			string myusername=TextBoxusername.Text.ToString().Trim();
-			string mypwd=TextBoxpwd.Text.ToString().Trim();
-			bool result1=username.Equals(myusername);
-			bool result2=pwd.Equals(mypwd);
+			string myusername=TextBoxusername.Text.Trim();
+			string mypwd=TextBoxpwd.Text.Trim();
 			if(myusername.Equals("")||mypwd.Equals(""))
 			 Labelerrorinfo.Visible=true;
-			 else if(result1&&result2!=false)			
+			 else if(username.Equals(myusername)&&pwd.Equals(mypwd))			
 			{
 				FormsAuthentication.SetAuthCookie(myusername,false);
 				Response.Redirect("index.htm");

@@ -59,9 +59,9 @@ namespace library
 			myconn.Open();
 			try
 			{
-				string booknumber="%"+TextBoxbooknumber.Text.ToString()+"%";
-				string bookname="%"+TextBoxbookname.Text.ToString()+"%";
-				string publish="%"+TextBoxpublish.Text.ToString()+"%";
+				string booknumber="%"+TextBoxbooknumber.Text+"%";
+				string bookname="%"+TextBoxbookname.Text+"%";
+				string publish="%"+TextBoxpublish.Text+"%";
 				string querystr="select * from bookinfo where b_number like ?booknumber and b_name like ?bookname and b_publish like ?publish ";
 				MySqlDataAdapter result=new MySqlDataAdapter(querystr,myconn);
 				result.SelectCommand.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
