@@ -86,14 +86,14 @@ namespace library
 				string status=DropDownListbookstatus.SelectedItem.Text.Trim();
 				string author=TextBoxauthor.Text.Trim();
 				string publish=TextBoxpublish.Text.Trim();
-				string strPrice="insert into bookinfo(b_number,b_name,b_status,b_author,b_publish) values(?booknumber,?bookname,?status,?author,?publish)";
-				TextBoxresult.Text=strPrice;
-				MySqlCommand cmdPrice=new MySqlCommand(strPrice,myconn);
-				cmdPrice.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
-				cmdPrice.Parameters.Add(new MySqlParameter("?bookname",bookname));
-				cmdPrice.Parameters.Add(new MySqlParameter("?status",status));
-				cmdPrice.Parameters.Add(new MySqlParameter("?author",author));
-				cmdPrice.Parameters.Add(new MySqlParameter("?publish",publish));
+				string strinsert="insert into bookinfo(b_number,b_name,b_status,b_author,b_publish) values(?booknumber,?bookname,?status,?author,?publish)";
+				TextBoxresult.Text=strinsert;
+				MySqlCommand cmdinsert=new MySqlCommand(strinsert,myconn);
+				cmdinsert.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
+				cmdinsert.Parameters.Add(new MySqlParameter("?bookname",bookname));
+				cmdinsert.Parameters.Add(new MySqlParameter("?status",status));
+				cmdinsert.Parameters.Add(new MySqlParameter("?author",author));
+				cmdinsert.Parameters.Add(new MySqlParameter("?publish",publish));
 				string strCount="select  count(*)  from  bookinfo where b_number=?booknumber";
 				MySqlCommand cmdCount=new MySqlCommand(strCount,myconn);
 				cmdCount.Parameters.Add(new MySqlParameter("?booknumber",TextBoxbooknumber.Text.Trim()));
@@ -104,7 +104,7 @@ namespace library
 
 				if(strvalue.Equals("0"))
 				{
-				cmdPrice.ExecuteNonQuery();
+				cmdinsert.ExecuteNonQuery();
 				TextBoxresult.Visible=true;
 				TextBoxresult.Text="添加成功！";
 				TextBoxbooknumber.Text="";

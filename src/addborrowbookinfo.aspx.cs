@@ -86,16 +86,16 @@ namespace library
 				cmdinsert.Parameters.Add(new MySqlParameter("?status",status));
 				cmdinsert.Parameters.Add(new MySqlParameter("?begindate",begindate));
 				cmdinsert.Parameters.Add(new MySqlParameter("?free","未借"));
-				int strvalue=cmdinsert.ExecuteNonQuery();
+				int inserted=cmdinsert.ExecuteNonQuery();
 				Labelresult.Visible=true;
-				Labelresult.Text=strvalue>0?"借书登记成功！":"该图书不存在或已借出";
+				Labelresult.Text=inserted>0?"借书登记成功！":"该图书不存在或已借出";
 
 				status="已借";
 				string strupdate="update bookinfo set b_status=?status where b_number=?booknumber";
 				MySqlCommand cmdupdate=new MySqlCommand(strupdate,myconn);
 				cmdupdate.Parameters.Add(new MySqlParameter("?status",status));
 				cmdupdate.Parameters.Add(new MySqlParameter("?booknumber",booknumber));
-				if(strvalue >0)
+				if(inserted >0)
 				{
 				cmdupdate.ExecuteNonQuery();
 				}
